@@ -67,7 +67,7 @@ public class scr_LArm : MonoBehaviour {
                     }
                 }
                 // Si le sens = CW
-                if (monManager.LStickHorraire == "CW") {
+                else if (monManager.LStickHorraire == "CW") {
                     // Si le point de départ est superieur a 335 degrès
                     if (pointDepart >= 335) {
                         // le sens attendu doit changer
