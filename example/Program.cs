@@ -121,7 +121,7 @@ public class Scene {
         IEnumerable<AudioClip> sons = sourceThumb.played.Skip(nSonsThumb).Concat(sourceSpeaker.played.Skip(nSonsSpeaker));
         return string.Format(CultureInfo.InvariantCulture,
             "t={0:F2} count={1} best={2} dir={3} avatar={4:F2} armL={5:F2}/{6} armR={7:F2}/{8} kickL={9} kickR={10} sounds={11} client={12} mammy={13}/{14}",
-            Time.time, compteur.text, highscore.text?.Replace("\n", "\\n"), (monImage.overrideSprite ?? monImage.sprite).name,
+            Time.time, compteur.text, highscore.text.Replace("\n", "\\n"), (monImage.overrideSprite ?? monImage.sprite).name,
             animAvatar["Take 001"].normalizedTime,
             animLArm["ArmL_ThumbsTurn"].normalizedTime, Playing(animLArm, "ArmL_ThumbsTurn", "ArmL_ThumbsFail"),
             animRArm["arms_R_ThumbsTurn"].normalizedTime, Playing(animRArm, "arms_R_ThumbsTurn", "ArmR_ThumbsFail"),
