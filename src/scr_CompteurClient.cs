@@ -33,8 +33,8 @@ public class scr_CompteurClient : MonoBehaviour {
         // Le sprite Renderer devient celui de la gameObject
         sprRender = GetComponent<SpriteRenderer>();
 
-        // La variable de sprite prend une valeur aléatoire entre 0 et 8
-        nSprite = Random.Range(0, 8);
+        // La variable de sprite prend une valeur aléatoire entre 0 et 8, hors nSpriteOFF (sinon le clignotement ne se verrait pas)
+        nSprite = (nSpriteOFF + Random.Range(1, 8)) % 8;
         // le sprite Renderer prend le sprite correspondant au numero stocké précedemment
         sprRender.sprite = sprSprites[nSprite];
 	}
@@ -80,8 +80,8 @@ public class scr_CompteurClient : MonoBehaviour {
 
     // Méthode Change Sprite
     private void ChangeSprite() {
-        // La variable de sprite prend une valeur aléatoire entre 0 et 8
-        nSprite = Random.Range(0, 8);
+        // La variable de sprite prend une valeur aléatoire entre 0 et 8, hors nSpriteOFF (sinon le clignotement ne se verrait pas)
+        nSprite = (nSpriteOFF + Random.Range(1, 8)) % 8;
         // le sprite Renderer prend le sprite correspondant au numero stocké précedemment
         sprRender.sprite = sprSprites[nSprite];
 

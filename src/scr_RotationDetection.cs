@@ -55,8 +55,8 @@ public class scr_RotationDetection : MonoBehaviour {
             // le second angle prend le calcul du calculAngle avec les valeur x et y du joystick passées en argument.
             fAngleApres = CalculAngle(Input.GetAxis(joystick + "JHori"), Input.GetAxis(joystick + "JVerti"));
 
-            // vérification de la tolerance, par rapport a la différence entre le premier angle et le second, en absolu c'est pour otpimiser le fait que l'on n'ai pas de nombre negatif
-            if (Mathf.Abs(fAngleAvant - fAngleApres) > fAngleTolerance) {
+            // vérification de la tolerance, par rapport a l'écart le plus court entre le premier angle et le second (même à travers 0/360), en absolu c'est pour otpimiser le fait que l'on n'ai pas de nombre negatif
+            if (Mathf.Abs(Mathf.DeltaAngle(fAngleAvant, fAngleApres)) > fAngleTolerance) {
                 //Appel de la methode SensRotation avec les differentes methodes. on envoie le résultat à la methode SetTurnsResults
                 SetTurnsResults(SetSensRotation(fAngleAvant, fAngleApres, fAngleTolerance));
             }
@@ -91,10 +91,10 @@ public class scr_RotationDetection : MonoBehaviour {
     string SetSensRotation(float a, float b, float t) {
         // en fonction de comment sont tourné les thumbs, le premiers angle stocké sera supérieur ou inférieur au second
 
-        // Si l'angle le plus ancien est supérieur au plus récent, alors on tourne CW
+        // Si l'angle le plus récent est en dessous du plus ancien (par l'écart le plus court, même à travers 0/360), alors on tourne CW
         // Sinon on tourne CCW
         // i return le résultat de cette opération, que j'envoi à la methode SetTurnsResults
-        return (a > b) ? "CW" : "CCW";
+        return (Mathf.DeltaAngle(a, b) < 0) ? "CW" : "CCW";
     }
 
     // Méthode servant a stocker les résultats envoyés par la méthode SetSensRotation

@@ -35,6 +35,12 @@ namespace UnityEngine {
         public static float Acos(float f) {
             return (float)System.Math.Acos(f);
         }
+
+        // L'écart le plus court d'un angle à l'autre, en degrés, entre -180 et 180
+        public static float DeltaAngle(float current, float target) {
+            float ecart = (target - current) % 360;
+            return (ecart > 180) ? ecart - 360 : (ecart <= -180) ? ecart + 360 : ecart;
+        }
     }
 
     public static class Random {
