@@ -36,11 +36,8 @@ public class scr_Mammy : MonoBehaviour {
         // sinon ( si cette variable = autre chose que 0 ) alors x est a 1
         nX = (tmpRandom == 0) ? -1 : 1;
 
-        // je crée une variable vector3 temporaire et lui donne une valeur de Vector3.zero
-        Vector3 tmpVector3 = Vector3.zero;
-
-        // je met le scale actuel de cette gameObject dans la variable temporaire
-        tmpVector3 = transform.localScale;
+        // je met le scale actuel de cette gameObject dans une variable vector3 temporaire
+        Vector3 tmpVector3 = transform.localScale;
 
         // je multiplie le scale x de cette gameObject par la variable x qui dépend au dessus
         tmpVector3.x = tmpVector3.x * nX;

@@ -9,12 +9,6 @@ namespace UnityEngine {
             this.y = y;
             this.z = z;
         }
-
-        public static Vector3 zero {
-            get {
-                return new Vector3(0, 0, 0);
-            }
-        }
     }
 
     public static class Mathf {
