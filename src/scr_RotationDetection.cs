@@ -73,28 +73,28 @@ public class scr_RotationDetection : MonoBehaviour {
         return false;
     }
 
-    // méthode de calcule d'angle, avec le(x) et le y(a) en argument
-    float CalculAngle(float a, float b) {
-        // la longueur du vecteur est = ax² Ba² au moins ( Somme des valeurs du joystick, mis d'abord au carrée, puis au total sous sa forme racine carrée 
-        float longueurVecteur = Mathf.Sqrt(Mathf.Pow(a, 2) + Mathf.Pow(b, 2));
+    // méthode de calcule d'angle, avec le x et le y en argument
+    float CalculAngle(float x, float y) {
+        // la longueur du vecteur est = x² + y² au moins ( Somme des valeurs du joystick, mis d'abord au carrée, puis au total sous sa forme racine carrée 
+        float longueurVecteur = Mathf.Sqrt(Mathf.Pow(x, 2) + Mathf.Pow(y, 2));
 
         // le premier calcul revient a créer un angle en valeur négative. C'est pour cela que en dessous je vérifie la valeur de angle ( le y du joystick en fait)
         // Si  la valeur du joystick est positive ( 0 y compris), je renvoi la valeur de l'angle
         // Sinon celle ci etant négative, j'ajoute 360 a l'angle pour le rendre positif et renvoi cet angle.
-        float angleSigne = Mathf.Rad2Deg * Mathf.Acos(a / longueurVecteur);
+        float angleSigne = Mathf.Rad2Deg * Mathf.Acos(x / longueurVecteur);
         // Acos alone only gives 0..180, so a negative vertical value mirrors the angle into
         // 180..360; for example (0, -1) gives 270.
-        return (b >= 0) ? angleSigne : 360 - angleSigne;
+        return (y >= 0) ? angleSigne : 360 - angleSigne;
     }
 
     // methode de stockage du sens de rotation en vue de faire une opération pour detecter le sens
-    string SetSensRotation(float a, float b, float t) {
+    string SetSensRotation(float angleAvant, float angleApres, float tolerance) {
         // en fonction de comment sont tourné les thumbs, le premiers angle stocké sera supérieur ou inférieur au second
 
         // Si l'angle le plus récent est en dessous du plus ancien (par l'écart le plus court, même à travers 0/360), alors on tourne CW
         // Sinon on tourne CCW
         // i return le résultat de cette opération, que j'envoi à la methode SetTurnsResults
-        return (Mathf.DeltaAngle(a, b) < 0) ? "CW" : "CCW";
+        return (Mathf.DeltaAngle(angleAvant, angleApres) < 0) ? "CW" : "CCW";
     }
 
     // Méthode servant a stocker les résultats envoyés par la méthode SetSensRotation
@@ -107,12 +107,12 @@ public class scr_RotationDetection : MonoBehaviour {
         // si le compteur dépasse 8...
         if (nCompteur > 8) {
             // récupération de l'indice du dernier élément évalué
-            int tailleTableau = 8;
+            int dernierIndice = 8;
 
             // ces variables serviront a stocker les resulat des tests ci dessous
             int horraire = 0;
             int antiHorraire = 0;
-            int tmp = 0;
+            int aucunSens = 0;
 
             // Je boucle le tableau pour gérer les informations y étant stockées.
 
@@ -125,9 +125,9 @@ public class scr_RotationDetection : MonoBehaviour {
             // Pour ce script, on aurra donc 9 tours de boucle. sur ces 9 tour, on va vérifier le sens stocké
             //si le sens est "CW" alors on ajoute +1 a la variable horraire
             //si le sens est "CCW" , on passe + 1 a la variable antiHorraire
-            // si rien ne ce passe, on passe + 1 a la variable tmp
+            // si rien ne ce passe, on passe + 1 a la variable aucunSens
 
-            for (int i = 0; i <= tailleTableau; i++) {
+            for (int i = 0; i <= dernierIndice; i++) {
                 switch (sTurnsResults[i]) {
                     case "CW":
                         horraire++;
@@ -136,7 +136,7 @@ public class scr_RotationDetection : MonoBehaviour {
                         antiHorraire++;
                         break;
                     default:
-                        tmp++;
+                        aucunSens++;
                         break;
                 }
                 // je vide le numero de l'element avec une string vide
@@ -148,18 +148,18 @@ public class scr_RotationDetection : MonoBehaviour {
             // apres le test, je vérifie les résultats de chacunes des variables, en fonction du resultats stockés dans le tableau, donc:
 
             //si la variable horraire est supérieur aux deux autres, alors j'attribue CW a la variable sSensRotation
-            if (horraire > antiHorraire && horraire > tmp) {
+            if (horraire > antiHorraire && horraire > aucunSens) {
                 sSensRotation = "CW";
             }
 
             //si la variable antiHorraire est supérieur aux deux autres, alors j'attribue CCW a la variable sSensRotation
-            if (antiHorraire > horraire && antiHorraire > tmp) {
+            if (antiHorraire > horraire && antiHorraire > aucunSens) {
                 sSensRotation = "CCW";
             }
 
-            //si la variable tmp (qui signifie sens égaux) est supérieur aux deux autres, alors
+            //si la variable aucunSens (les cases sans sens) est supérieur aux deux autres, alors
             //je vérifie les valeurs des variables horraire et antiHorraire pour en fonction, mettre CW si l'une d'elle est supérieur a l'autre
-            if (tmp > horraire && tmp > antiHorraire) {
+            if (aucunSens > horraire && aucunSens > antiHorraire) {
                 sSensRotation = (horraire < antiHorraire) ? "CCW" : "CW";
             }
         }
